@@ -1,0 +1,77 @@
+using System;
+using System.Linq;
+
+namespace FXnews.FXParser
+{
+    class ECapitalSaxoAnal : ECapitalTAnal
+    {
+        public ECapitalSaxoAnal()
+        {
+            this.copyRight = "e-Capital";
+            this.baseURl = "http://www.e-capital.ru/";
+            this.startURl = "http://www.e-capital.ru/mini-forex-trade/5_anal_saxo.asp";
+            this.name = "e-Capital аналитика от SaxoBank";
+        }
+
+        public override NewsColletions ParseNewsHead(string res, bool withBody)
+        {
+            NewsColletions ret = new NewsColletions();
+            if (res != null)
+            {
+                try
+                {
+                    // Only the text between the marker comments is kept; the whole block becomes
+                    // one item.
+                    res = Form1.SubStringBetween(res, "<!--saxo_text_begin-->", "<!--saxo_text_end-->");
+
+                    String news = "";
+                    String url = "";
+                    String head = "";
+                    String date = "";
+                    News temp1 = null;
+                    String item;
+
+                    date = "";
+                    url = "";
+                    head = "";
+                    news = "";
+                    item = res;
+                    try
+                    {
+
+                        // The first paragraph holds the date; newlines, spaces and span tags are
+                        // stripped from it.
+                        date = Form1.SubStringBetween(item, "<p>", "</p>").Replace("\n", "").Replace(" ", "");
+                        date = date.Replace("</span>", "").Replace("<span lang=\"ru\">", "");
+
+                        url = "";
+                        head = this.name;
+                        news = item;
+                        temp1 = new News(date, url, head, this.copyRight);
+                        // Body is the whole block, not just the text after the date.
+                        temp1.Body = news;
+                        // The item links to the start page, since the block has no link of its
+                        // own.
+                        temp1.Url = this.startURl;
+                        temp1.IsNew = false;
+                        ret.Add(temp1);
+                    }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine("Error on download news " + this.startURl);
+                    }
+
+                    // Reversing a list of at most one item has no effect.
+                    ret.Reverse();
+
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("Error on download news " + this.startURl);
+                }
+            }
+            return ret;
+        }
+
+    }
+}

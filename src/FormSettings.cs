@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+
+namespace FXnews
+{
+    /// <summary>
+    /// Holds no state or behaviour.
+    /// </summary>
+    class FormSettings
+    {
+        public FormSettings()
+        {
+        }
+    }
+}
