@@ -75,6 +75,7 @@ namespace FXnews
         /// </summary>
         public void formStart()
         {
+            if (InvokeRequired) { Invoke(new MethodInvoker(formStart)); return; }
             richTextBox1.Text = "";
             this.Visible = true;
         }
@@ -82,6 +83,7 @@ namespace FXnews
         /// Закрытие окна лога
         /// </summary>
         public void formStop() {
+            if (InvokeRequired) { Invoke(new MethodInvoker(formStop)); return; }
             this.Visible = false;
             
         }
