@@ -146,6 +146,8 @@ namespace FXnews
                             form.minuteNewsUpdate = 0;
                             newsUpdate();
                             Invoke(newsUpdateList);
+                            foreach (Hashtable notify in form.notifys) Invoke(notifForm, notify["CopyRight"], notify["name"]);
+                            form.notifys.Clear();
                             // The second counter is reset only on success. After an exception it
                             // stays past its limit, so the retry waits only on the minute counter.
                             timeNewsUpdate = 0;
@@ -329,6 +331,7 @@ namespace FXnews
                 if (avdNews != null && avdNews.Trim().Length > 0)
                 {
                     form.Adv = avdNews;
+                    Invoke(toAdv, avdNews);
                 }
             }
         }
