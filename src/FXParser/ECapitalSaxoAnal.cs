@@ -42,7 +42,7 @@ namespace FXnews.FXParser
                         // The first paragraph holds the date; newlines, spaces and span tags are
                         // stripped from it.
                         date = Form1.SubStringBetween(item, "<p>", "</p>").Replace("\n", "").Replace(" ", "");
-                        date = date.Replace("</span>", "").Replace("<span lang=\"ru\">", "");
+                        date = date.Replace("</span>", "").Replace("<spanlang=\"ru\">", "");
 
                         url = "";
                         head = this.name;

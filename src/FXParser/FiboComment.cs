@@ -51,6 +51,8 @@ namespace FXnews.FXParser
                         tag = "";
                         text = Form1.SubStringBetween(res, st, e);
                         res = Form1.SubStringAfter(res, st, e);
+                        // The end marker opens the next entry, so it is put back.
+                        if (res.Length > 0) res = e + res;
                         // A malformed entry is skipped here so the remaining entries are still
                         // read.
                         try
