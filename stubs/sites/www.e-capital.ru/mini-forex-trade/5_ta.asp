@@ -1,0 +1,7 @@
+<html><body><b>технический анализ</b>
+<table><tr><td>1</td></tr></table><table><tr><td>2</td></tr></table><table><tr><td>3</td></tr></table><table><tr><td>4</td></tr></table><table><tr><td>5</td></tr></table>
+<p><a href="5_note_TA.asp">Комментарий эксперта</a></p>
+<br><p>13.12.2026<br>
+EUR/USD: пробой 1.0900 откроет путь к 1.0950.
+<noindex>счетчик</noindex>
+</body></html>
