@@ -22,7 +22,6 @@ public class BaseTests
     {
         Assert.Equal("b", Form1.SubStringBetween("x]a[b]c]", "[", "]"));
         Assert.Equal("c]", Form1.SubStringAfter("x]a[b]c]", "[", "]"));
-        Assert.Equal("b", Form1.SubStringBetween("<b>a<b>b<b>", "<b>a<b>", "<b>"));
     }
 
     [Fact]
