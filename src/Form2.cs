@@ -196,7 +196,7 @@ namespace FXnews
                         {
                             Console.WriteLine("" + ex);
                         }
-                        catch (System.IO.IOException ex)
+                        catch (Exception ex)
                         {
                             Console.WriteLine("" + ex);
                         }
@@ -268,26 +268,32 @@ namespace FXnews
                     analits.saveBase(form.connection);
                     AnalitColletions newAnalits = analits.GetNewAnalit();
 
-                    for (int j = 0; j < newAnalits.Count; j++)
+                    try
                     {
-                        Invoke(toLog, "" + DateTime.Now + " Аналитика: " + newAnalits[j].Name + "\n", 0);
-                        if (newAnalits[j].Url != null && newAnalits[j].Url.Length > 0)
+                        for (int j = 0; j < newAnalits.Count; j++)
                         {
-                            // The stored record is removed and NewsID cleared before the body is
-                            // fetched. The final saveBase then stores the item together with its
-                            // body.
-                            newAnalits[j].deleteFromBaseAnalit(form.connection);
-                            newAnalits[j].NewsID = 0;
-                            String body = form.GetRequest(newAnalits[j].Url);
-                            newAnalits[j] = parser.ParseNewsBody(body, newAnalits[j]);
-                            Invoke(toLog, "" + "url: " + newAnalits[j].Url + "\n",
-                                body == null ? 0 : body.Length);
+                            Invoke(toLog, "" + DateTime.Now + " Аналитика: " + newAnalits[j].Name + "\n", 0);
+                            if (newAnalits[j].Url != null && newAnalits[j].Url.Length > 0)
+                            {
+                                // The stored record is removed and NewsID cleared before the body is
+                                // fetched. The final saveBase then stores the item together with its
+                                // body.
+                                newAnalits[j].deleteFromBaseAnalit(form.connection);
+                                newAnalits[j].NewsID = 0;
+                                String body = form.GetRequest(newAnalits[j].Url);
+                                newAnalits[j] = parser.ParseNewsBody(body, newAnalits[j]);
+                                Invoke(toLog, "" + "url: " + newAnalits[j].Url + "\n",
+                                    body == null ? 0 : body.Length);
+                            }
+                            // The item is marked not new even when it has no URL, so it is not handled
+                            // again.
+                            newAnalits[j].IsNew = false;
                         }
-                        // The item is marked not new even when it has no URL, so it is not handled
-                        // again.
-                        newAnalits[j].IsNew = false;
                     }
-                    newAnalits.saveBase(form.connection);
+                    finally
+                    {
+                        newAnalits.saveBase(form.connection);
+                    }
                     Invoke(newsUpdateList);
                 }
             }
@@ -312,10 +318,12 @@ namespace FXnews
                 {
                     // FileMode.Create overwrites the previous file. The text is written in
                     // windows-1251.
-                    System.IO.FileStream file = new System.IO.FileStream(Microsoft.VisualBasic.FileIO.SpecialDirectories.CurrentUserApplicationData + "\\fxnews.news", System.IO.FileMode.Create);
-                    System.IO.StreamWriter fw = new System.IO.StreamWriter(file, System.Text.Encoding.GetEncoding("windows-1251"));
-                    fw.WriteLine(projectNews);
-                    fw.Close();
+                    using (System.IO.FileStream file = new System.IO.FileStream(Microsoft.VisualBasic.FileIO.SpecialDirectories.CurrentUserApplicationData + "\\fxnews.news", System.IO.FileMode.Create))
+                    {
+                        System.IO.StreamWriter fw = new System.IO.StreamWriter(file, System.Text.Encoding.GetEncoding("windows-1251"));
+                        fw.WriteLine(projectNews);
+                        fw.Close();
+                    }
                 }
                 catch (Exception)
                 {
@@ -373,40 +381,45 @@ namespace FXnews
                         NewsColletions newNews = news.GetNewNews();
                         Invoke(newsUpdateList);
 
-                        for (int j = 0; j < newNews.Count; j++)
+                        try
                         {
-                            Invoke(toLog, "" + DateTime.Now + " Новость: " + newNews[j].Name + "\n", 0);
-                            // While firstStart is set, new items are only marked as not new. No
-                            // bodies are fetched and no notifications are queued.
-                            if (!form.firstStart)
+                            for (int j = 0; j < newNews.Count; j++)
                             {
-                                if (newNews[j].Url != null && newNews[j].Url.Length > 0)
+                                Invoke(toLog, "" + DateTime.Now + " Новость: " + newNews[j].Name + "\n", 0);
+                                // While firstStart is set, new items are only marked as not new. No
+                                // bodies are fetched and no notifications are queued.
+                                if (!form.firstStart)
                                 {
-                                    newNews[j].deleteFromBase(form.connection);
-                                    newNews[j].NewsID = 0;
-                                    String body2 = form.GetRequest(newNews[j].Url);
-                                    newNews[j] = parser.ParseNewsBody(body2, newNews[j]);
-                                    //позиция добавления новостей для всплывающего окна зависит от состояния чекбокса,если установлен в "да"
-                                    //если установлен в "нет" то будем отсекать активацию шаблона
-                                    if (form.GetCbNotifysYes().Checked)
-                                    { 
-                                       Hashtable notify = new Hashtable();
-                                       notify["name"] =newNews[j].Name;
-                                       notify["CopyRight"] = parser.CopyRight;
-                                       form.notifys.Add(notify);
-                                       Invoke(toLog, "" + "notifys: " + newNews[j].Url + "\n",
-                                       body2 == null ? 0 : body2.Length);
+                                    if (newNews[j].Url != null && newNews[j].Url.Length > 0)
+                                    {
+                                        newNews[j].deleteFromBase(form.connection);
+                                        newNews[j].NewsID = 0;
+                                        String body2 = form.GetRequest(newNews[j].Url);
+                                        newNews[j] = parser.ParseNewsBody(body2, newNews[j]);
+                                        //позиция добавления новостей для всплывающего окна зависит от состояния чекбокса,если установлен в "да"
+                                        //если установлен в "нет" то будем отсекать активацию шаблона
+                                        if (form.GetCbNotifysYes().Checked)
+                                        { 
+                                           Hashtable notify = new Hashtable();
+                                           notify["name"] =newNews[j].Name;
+                                           notify["CopyRight"] = parser.CopyRight;
+                                           form.notifys.Add(notify);
+                                           Invoke(toLog, "" + "notifys: " + newNews[j].Url + "\n",
+                                           body2 == null ? 0 : body2.Length);
+                                        }
+                                        Invoke(toLog, "" + "url: " + newNews[j].Url + "\n",
+                                            body2 == null ? 0 : body2.Length);
+
                                     }
-                                    Invoke(toLog, "" + "url: " + newNews[j].Url + "\n",
-                                        body2 == null ? 0 : body2.Length);
-
                                 }
+                                newNews[j].IsNew = false;
                             }
-                            newNews[j].IsNew = false;
                         }
-
-                        //после того как обновление закончено, заносим в базу новые значения
-                        newNews.saveBase(form.connection);
+                        finally
+                        {
+                            //после того как обновление закончено, заносим в базу новые значения
+                            newNews.saveBase(form.connection);
+                        }
 
                     }
                     catch (Exception ex)
