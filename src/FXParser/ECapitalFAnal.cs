@@ -51,13 +51,13 @@ namespace FXnews.FXParser
 
                     try
                     {
-                        tmpBody = Form1.SubStringBetween(body, "<br><p>", "<br>");
+                        date = Form1.SubStringBetween(body, "<br><p>", "<br>");
                         tmpName = name;
-                        url = body;
+                        tmpBody = body;
                         // The whole fragment is stored as the body, with startURl as the Url, so
                         // there is only one item per fetch.
-                        tmp = new News(tmpBody, date, tmpName, copyRight);
-                        tmp.Body = url;
+                        tmp = new News(date, url, tmpName, copyRight);
+                        tmp.Body = tmpBody;
                         tmp.Url = startURl;
                         tmp.IsNew = false;
                         newsColl.Add(tmp);

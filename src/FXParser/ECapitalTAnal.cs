@@ -49,13 +49,13 @@ namespace FXnews.FXParser
 
                     try
                     {
-                        tmpBody = Form1.SubStringBetween(body, "<br><p>", "<br>");
+                        date = Form1.SubStringBetween(body, "<br><p>", "<br>");
                         tmpName = name;
-                        url = body;
+                        tmpBody = body;
                         // The remaining fragment becomes a single item. Its Url is always startURl
                         // and it is marked not new, so the page yields at most one entry.
-                        tmp = new News(tmpBody,date, tmpName, copyRight);
-                        tmp.Body = url;
+                        tmp = new News(date, url, tmpName, copyRight);
+                        tmp.Body = tmpBody;
                         tmp.Url = startURl;
                         tmp.IsNew = false;
                         newsColl.Add(tmp);
