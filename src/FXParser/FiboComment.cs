@@ -34,9 +34,9 @@ namespace FXnews.FXParser
                     res = Form1.SubStringBetween(res, "<td class=\"lefttext\"", "</td>") + "<b>";
 
                     string body = "";
+                    string title = "";
                     string date = "";
-                    string time = "";
-                    string tag = "";
+                    string url = "";
 
                     News objNews = null;
                     string text;
@@ -46,9 +46,9 @@ namespace FXnews.FXParser
                     while (res.IndexOf(st) > -1)
                     {
                         body = "";
+                        title = "";
                         date = "";
-                        time = "";
-                        tag = "";
+                        url = "";
                         text = Form1.SubStringBetween(res, st, e);
                         res = Form1.SubStringAfter(res, st, e);
                         // The end marker opens the next entry, so it is put back.
@@ -57,28 +57,28 @@ namespace FXnews.FXParser
                         // read.
                         try
                         {
-                            date = Form1.SubStringBetween(text, "</a>", "</b>");
+                            title = Form1.SubStringBetween(text, "</a>", "</b>");
                             // The "!" prefix anchors the start, so the first space-delimited token
                             // of the header is taken.
-                            time = Form1.SubStringBetween("!" + date, "!", " ");
-                            date = Form1.SubStringAfter("!" + date, "!", " ");
+                            date = Form1.SubStringBetween("!" + title, "!", " ");
+                            title = Form1.SubStringAfter("!" + title, "!", " ");
                             // A first token with ":" is a bare time; today's date is prepended as
                             // day.month.year without zero padding.
-                            if (time.IndexOf(":") > -1)
-                                time = DateTime.Now.Day + "." + DateTime.Now.Month + "." + DateTime.Now.Year + " " + time;
+                            if (date.IndexOf(":") > -1)
+                                date = DateTime.Now.Day + "." + DateTime.Now.Month + "." + DateTime.Now.Year + " " + date;
                             else
                             {
                                 // Otherwise the first token is the date, and the next token, if it
                                 // holds ":", is its time.
-                                if (date.IndexOf(":") > -1)
+                                if (title.IndexOf(":") > -1)
                                 {
-                                    time = time + " " + Form1.SubStringBetween("!" + date, "!", " ");
-                                    date = Form1.SubStringAfter("!" + date, "!", " ");
+                                    date = date + " " + Form1.SubStringBetween("!" + title, "!", " ");
+                                    title = Form1.SubStringAfter("!" + title, "!", " ");
                                 }
                             }
-                            date = Form1.SubStringAfter("!" + date, "!", " ");
+                            title = Form1.SubStringAfter("!" + title, "!", " ");
                             body = Form1.SubStringAfter(text, "</a>", "</b>");
-                            objNews = new News(time, tag, date, copyRight);
+                            objNews = new News(date, url, title, copyRight);
                             objNews.Body = body;
                             objNews.Url = startURl;
                             objNews.IsNew = false;
