@@ -27,14 +27,14 @@ namespace FXnews.FXParser
                     res = Form1.SubStringBetween(res, @"<table width=""100%"">", "</table>");
                     string url = "";
                     string caption = "";
-                    string title = "";
+                    string dateTime = "";
                     string date = "";
                     News news = null;
                     while (res.IndexOf("<tr>") > -1)
                     {
                         string body = "";
                         caption = "";
-                        title = "";
+                        dateTime = "";
                         url = "";
                         String tmpstr = Form1.SubStringBetween(res, "<tr>", "</tr>");
                         res = Form1.SubStringAfter(res, "<tr>", "</tr>");
@@ -52,15 +52,15 @@ namespace FXnews.FXParser
                             else
                                 if (tmpstr.IndexOf("finnews_h") > 0)
                                 {
-                                    // The title starts with the last date seen. Before any date
+                                    // The item's date starts with the last date seen. Before any date
                                     // row it starts with a single space.
-                                    title = date + " " + Form1.SubStringBetween(tmpstr, @"class=""finnews_h""><nobr>", "&nbsp");
+                                    dateTime = date + " " + Form1.SubStringBetween(tmpstr, @"class=""finnews_h""><nobr>", "&nbsp");
                                     caption = Form1.SubStringBetween(tmpstr, "<a", "</td>");
                                     url = baseURl + Form1.SubStringBetween(caption, "href=\"", "\">");
                                     caption = Form1.SubStringBetween(caption, @""">", "</a");
                                     tmpstr = Form1.SubStringAfter(tmpstr, "<a", "</a>");
                                     caption = caption.Replace("\n", "").Replace("\t", "");
-                                    news = new News(title, url, caption, copyRight);
+                                    news = new News(dateTime, url, caption, copyRight);
                                     // The body stays empty here; ParseNewsBody fills it in later.
                                     news.Body = body;
                                     retNews.Add(news);
