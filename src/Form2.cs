@@ -248,7 +248,7 @@ namespace FXnews
         public void analiticUpdate()
         {
             ToLogDelegate toLog = new ToLogDelegate(form.ToLog);
-            NewsUpdateListVisibleDelegate newsUpdateList = new NewsUpdateListVisibleDelegate(form.analitUpdateList);
+            NewsUpdateListVisibleDelegate analitUpdateList = new NewsUpdateListVisibleDelegate(form.analitUpdateList);
             // Index i has to line up between parsersAnalit and the checked-list items from
             // GetLbParsersAnalit.
             for (int i = 0; i < form.parsersAnalit.Length; i++)
@@ -294,14 +294,14 @@ namespace FXnews
                     {
                         newAnalits.saveBase(form.connection);
                     }
-                    Invoke(newsUpdateList);
+                    Invoke(analitUpdateList);
                 }
             }
         }
 
         //функция обновляет отдельную новость проекта
         public void projectNewsUpdate() {
-            NewsUpdateListVisibleDelegate newsUpdateList = new NewsUpdateListVisibleDelegate(form.projectNewsUpdateVisible);
+            NewsUpdateListVisibleDelegate projectNewsUpdateVisible = new NewsUpdateListVisibleDelegate(form.projectNewsUpdateVisible);
             ToLogDelegate toLog = new ToLogDelegate(form.ToLog);
             ToAdvDelegate toAdv = new ToAdvDelegate(form.view_avd);
 
@@ -330,7 +330,7 @@ namespace FXnews
                     Console.WriteLine("Ошибка работы с файлом");
                 }
                 // The main form is refreshed only after the file has been written.
-                Invoke(newsUpdateList);
+                Invoke(projectNewsUpdateVisible);
 
                 // The ad text is replaced only when the new block is not blank. Otherwise the
                 // previous form.Adv stays.
@@ -369,10 +369,10 @@ namespace FXnews
                     parser = form.parsers[i];
                     try
                     {
-                        String body = form.GetRequest(parser.startURl, parser.encoding);
-                        Invoke(toLog, "" + DateTime.Now + " запрос страницы: " + parser.startURl + "\n", body == null ? 0 : body.Length);
+                        String head = form.GetRequest(parser.startURl, parser.encoding);
+                        Invoke(toLog, "" + DateTime.Now + " запрос страницы: " + parser.startURl + "\n", head == null ? 0 : head.Length);
 
-                        NewsColletions news = parser.ParseNewsHead(body);
+                        NewsColletions news = parser.ParseNewsHead(head);
 
                         // Headings are saved before GetNewNews is called, and the main list is
                         // refreshed before any bodies are fetched.
@@ -394,8 +394,8 @@ namespace FXnews
                                     {
                                         newNews[j].deleteFromBase(form.connection);
                                         newNews[j].NewsID = 0;
-                                        String body2 = form.GetRequest(newNews[j].Url);
-                                        newNews[j] = parser.ParseNewsBody(body2, newNews[j]);
+                                        String body = form.GetRequest(newNews[j].Url);
+                                        newNews[j] = parser.ParseNewsBody(body, newNews[j]);
                                         //позиция добавления новостей для всплывающего окна зависит от состояния чекбокса,если установлен в "да"
                                         //если установлен в "нет" то будем отсекать активацию шаблона
                                         if (form.GetCbNotifysYes().Checked)
@@ -405,10 +405,10 @@ namespace FXnews
                                            notify["CopyRight"] = parser.CopyRight;
                                            form.notifys.Add(notify);
                                            Invoke(toLog, "" + "notifys: " + newNews[j].Url + "\n",
-                                           body2 == null ? 0 : body2.Length);
+                                           body == null ? 0 : body.Length);
                                         }
                                         Invoke(toLog, "" + "url: " + newNews[j].Url + "\n",
-                                            body2 == null ? 0 : body2.Length);
+                                            body == null ? 0 : body.Length);
 
                                     }
                                 }
