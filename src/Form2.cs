@@ -91,7 +91,6 @@ namespace FXnews
         //очередная обертка для распараллеливания
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
-            DateTime time;
             // Both intervals are read once, when the worker starts, so a later change on the main
             // form has no effect here. The second counters start at interval*60, so no scheduled
             // update runs on the first tick.
@@ -259,9 +258,7 @@ namespace FXnews
                     String head = form.GetRequest(parser.startURl, parser.encoding);
                     Invoke(toLog, "" + DateTime.Now + " запрос страницы: " + parser.startURl + "\n", 
                         head == null ? 0 : head.Length);
-                    AnalitColletions analits=null;
-
-                    analits = new AnalitColletions();
+                    AnalitColletions analits = new AnalitColletions();
 
                     analits.Add(parser.ParseNewsHead(head));
                     // Headings are saved before GetNewAnalit, which picks out the new items.
@@ -282,7 +279,7 @@ namespace FXnews
                                 newAnalits[j].NewsID = 0;
                                 String body = form.GetRequest(newAnalits[j].Url);
                                 newAnalits[j] = parser.ParseNewsBody(body, newAnalits[j]);
-                                Invoke(toLog, "" + "url: " + newAnalits[j].Url + "\n",
+                                Invoke(toLog, "url: " + newAnalits[j].Url + "\n",
                                     body == null ? 0 : body.Length);
                             }
                             // The item is marked not new even when it has no URL, so it is not handled
@@ -404,10 +401,10 @@ namespace FXnews
                                            notify["name"] =newNews[j].Name;
                                            notify["CopyRight"] = parser.CopyRight;
                                            form.notifys.Add(notify);
-                                           Invoke(toLog, "" + "notifys: " + newNews[j].Url + "\n",
+                                           Invoke(toLog, "notifys: " + newNews[j].Url + "\n",
                                            body == null ? 0 : body.Length);
                                         }
-                                        Invoke(toLog, "" + "url: " + newNews[j].Url + "\n",
+                                        Invoke(toLog, "url: " + newNews[j].Url + "\n",
                                             body == null ? 0 : body.Length);
 
                                     }
