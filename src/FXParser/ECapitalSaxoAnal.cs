@@ -56,7 +56,7 @@ namespace FXnews.FXParser
                         temp1.IsNew = false;
                         ret.Add(temp1);
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
                         Console.WriteLine("Error on download news " + this.startURl);
                     }
@@ -65,7 +65,7 @@ namespace FXnews.FXParser
                     ret.Reverse();
 
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     Console.WriteLine("Error on download news " + this.startURl);
                 }

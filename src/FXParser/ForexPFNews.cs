@@ -63,7 +63,7 @@ namespace FXnews.FXParser
                             temp1 = new News(date, url, head, this.copyRight);
                             ret.Add(temp1);
                         }
-                        catch (Exception e)
+                        catch (Exception)
                         {
                             Console.WriteLine("Error on download news " + this.startURl);
                         }
@@ -71,7 +71,7 @@ namespace FXnews.FXParser
                     }
 
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     Console.WriteLine("Error on download news " + this.startURl);
                 }
