@@ -28,7 +28,7 @@ namespace FXnews.FXParser
                     String url = "";
                     String head = "";
                     String date = "";
-                    News temp1 = null;
+                    News tmpNews = null;
                     String item;
 
                     date = "";
@@ -47,14 +47,14 @@ namespace FXnews.FXParser
                         url = "";
                         head = this.name;
                         news = item;
-                        temp1 = new News(date, url, head, this.copyRight);
+                        tmpNews = new News(date, url, head, this.copyRight);
                         // Body is the whole block, not just the text after the date.
-                        temp1.Body = news;
+                        tmpNews.Body = news;
                         // The item links to the start page, since the block has no link of its
                         // own.
-                        temp1.Url = this.startURl;
-                        temp1.IsNew = false;
-                        ret.Add(temp1);
+                        tmpNews.Url = this.startURl;
+                        tmpNews.IsNew = false;
+                        ret.Add(tmpNews);
                     }
                     catch (Exception)
                     {

@@ -29,7 +29,7 @@ namespace FXnews.FXParser
                     String date;
                     String temp;
                     String tag;
-                    News temp1 = null;
+                    News tmpNews = null;
 
 
                     news = Form1.SubStringBetween(res, "<TD class=news1 vAlign=top width=\"100%\">", @"</TD>");
@@ -60,8 +60,8 @@ namespace FXnews.FXParser
                             temp = @"<a href=""http://www.forexpf.ru"">Forexpf.Ru - Forex News / Новости Форекс";
                             if (head.IndexOf(temp) > -1)
                                 head = head.Replace(temp, "");
-                            temp1 = new News(date, url, head, this.copyRight);
-                            ret.Add(temp1);
+                            tmpNews = new News(date, url, head, this.copyRight);
+                            ret.Add(tmpNews);
                         }
                         catch (Exception)
                         {
